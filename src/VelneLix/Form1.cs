@@ -65,12 +65,13 @@ namespace VelneLix
                 return;
             m_Sprite.RemoveAnimation(nAnimation);
             animList.Items.RemoveAt(nAnimation);
-            frameList.Items.Clear();
+            animList_SelectedIndexChanged(sender, e);
         }
 
         void animList_SelectedIndexChanged(object sender, EventArgs e)
         {
             frameList.Items.Clear();
+            sheetBox.Invalidate();
             if (animList.SelectedIndex < 0)
                 return;
             CAnimation anim = m_Sprite.AnimList[animList.SelectedIndex];
@@ -172,7 +173,7 @@ namespace VelneLix
             playTimer.Stop();
         }
 
-        // Stops when the next frame is past the end; RemoveAnimation and Clear empty the played list.
+        // Stops past the last frame; RemoveAnimation and Clear empty the played animation.
         internal void playTimer_Tick(object sender, EventArgs e)
         {
             m_nPlayFrame++;

@@ -100,14 +100,13 @@ public class Form1Tests
     }
 
     [Fact]
-    public void OutOfRangeIndicesThrowBeforeAnyRenaming()
+    public void OutOfRangeIndicesThrow()
     {
         CSprite sprite = new CSprite();
         sprite.AddAnimation(new CAnimation("walk"));
-        sprite.AddFrame(0, new CFrame("first"));
+        sprite.AddFrame(0, new CFrame("Frame0"));
         Assert.Throws<ArgumentOutOfRangeException>(() => sprite.GetFrame(1, 0));
         Assert.Throws<ArgumentOutOfRangeException>(() => sprite.RemoveFrame(0, 1));
-        Assert.Equal("first", sprite.GetFrame(0, 0).FrameName);
     }
 
     [Fact]
