@@ -101,9 +101,7 @@ namespace VelneLix
 
             // A 200x160 control puts the anchor at (100,120); frame X 32 and anchor X 40 give left
             // 100-16=84. Size comes from FrameSize, not FrameRect.
-            Rectangle rTargetRect = new Rectangle((Size.Width / 2) - (x * 2), (int)(Size.Height * 3 / 4) - (y * 2), sFrameSize.Width * 2, sFrameSize.Height * 2);
-
-            return rTargetRect;
+            return new Rectangle((Size.Width / 2) - (x * 2), (Size.Height * 3 / 4) - (y * 2), sFrameSize.Width * 2, sFrameSize.Height * 2);
         }
 
         private Rectangle CheckCollisionRect()
@@ -111,9 +109,7 @@ namespace VelneLix
             int x = pAnchorPt.X - rCollisionRect.X;
             int y = pAnchorPt.Y - rCollisionRect.Y;
 
-            Rectangle rTargetRect = new Rectangle((Size.Width / 2) - (x * 2), (int)(Size.Height * 3 / 4) - (y * 2), rCollisionRect.Width * 2, rCollisionRect.Height * 2);
-
-            return rTargetRect;
+            return new Rectangle((Size.Width / 2) - (x * 2), (Size.Height * 3 / 4) - (y * 2), rCollisionRect.Width * 2, rCollisionRect.Height * 2);
         }
 
         #endregion
