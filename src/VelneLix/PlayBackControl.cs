@@ -80,11 +80,8 @@ namespace VelneLix
             // With no sheet, neither the frame, the box nor the dot is drawn.
             if (bmp != null)
             {
-                Rectangle pDes = CheckRect();
-                Rectangle pCDes = CheckCollisionRect();
-
-                pe.Graphics.DrawImage(bmp, pDes, rFrameRect, GraphicsUnit.Pixel);
-                pe.Graphics.DrawRectangle(Pens.Blue, pCDes);
+                pe.Graphics.DrawImage(bmp, GetFrameTarget(), rFrameRect, GraphicsUnit.Pixel);
+                pe.Graphics.DrawRectangle(Pens.Blue, GetCollisionTarget());
                 // The dot's top-left corner, not its centre, sits on the anchor's screen point.
                 pe.Graphics.FillEllipse(Brushes.Yellow, new Rectangle(new Point(Size.Width / 2, Size.Height * 3 / 4), new Size(7, 7)));
             }
@@ -92,7 +89,7 @@ namespace VelneLix
             base.OnPaint(pe);
         }
 
-        private Rectangle CheckRect()
+        private Rectangle GetFrameTarget()
         {
             // This is the anchor's offset from the frame's corner in sheet pixels. It is doubled
             // below so the anchor lands at (Width/2, Height*3/4).
@@ -104,7 +101,7 @@ namespace VelneLix
             return new Rectangle((Size.Width / 2) - (x * 2), (Size.Height * 3 / 4) - (y * 2), sFrameSize.Width * 2, sFrameSize.Height * 2);
         }
 
-        private Rectangle CheckCollisionRect()
+        private Rectangle GetCollisionTarget()
         {
             int x = pAnchorPt.X - rCollisionRect.X;
             int y = pAnchorPt.Y - rCollisionRect.Y;
