@@ -1,5 +1,3 @@
-using System.Windows.Forms;
-
 /// <summary>
 /// NO_BUTTON comes first, so the enum's default value of zero means no tool is active.
 /// </summary>
